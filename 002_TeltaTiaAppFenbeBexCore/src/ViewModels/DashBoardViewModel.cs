@@ -73,6 +73,10 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels {
                 return;
             }   
 
+            // The busy flags are raised and all seven lists cleared here, on the calling (UI) thread,
+            // before any loader starts, so no loader's items or cleared flags can be wiped by it.
+            this.InitializeLoad();
+
             // Fire and forget processes
             Task.Run(LoadMatches);
             Task.Run(LoadEditions);
@@ -113,10 +117,6 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels {
         }
 
         private async Task LoadMatches () {
-            // InitializeLoad runs from the match loader only, so the busy flags and clearing of
-            // all seven lists depend on this task starting. The other loaders may add items before
-            // or after this clear is posted, so their items can be wiped.
-            this.OnUiThread(this.InitializeLoad);
             try {
                 var liveMatches = await GracenoteDataService.GetLiveMatchList();
 

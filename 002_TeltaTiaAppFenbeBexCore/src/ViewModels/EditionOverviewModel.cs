@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -56,11 +57,15 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 {
                     // retrieve all phases of the event (eg. Tournament, Qualifications, Round of 16, Quarterfinals, Semifinals, Final)
                     var phaseList = await GracenoteDataService.GetPhaseList(EventPhaseId, "2");
+                    // The phases are also kept here, so the matches below are filed against them
+                    // while the adds to the bound Phases may still be queued on the UI thread.
+                    var phases = new List<PhaseOverviewViewModel>();
                     foreach (var p in phaseList)
                     {
                         // create (pseudo) phase overview and add it to the collection
                         // the collection will be bound to the view that is populated with sections and pages
                         var phase = new PhaseOverviewViewModel {Phase = p};
+                        phases.Add(phase);
                         OnUiThread(() =>
                         {
                             Phases.Add(phase);
@@ -72,9 +77,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                     // assign each match to the corresponding phase/page
                     foreach (var match in matchList.OrderBy(m => m.MatchNr).ToList())
                     {
-                        // Phases is read here while adds to it were only queued with OnUiThread,
-                        // so phases not yet added to it get no matches.
-                        foreach (var phase in Phases)
+                        foreach (var phase in phases)
                         {
                             // A match is filed under each phase with the same PhaseId; a match
                             // with no matching phase is dropped without notice.
