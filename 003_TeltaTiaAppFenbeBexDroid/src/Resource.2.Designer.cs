@@ -5,6 +5,19 @@ namespace TeltaTia.App.FenbeBex.Droid {
 	
 	public partial class Resource {
 		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f0d0000
+			public const int SurfaceTypes = 2131558400;
+			
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
 		public partial class Drawable {
 			
 			// aapt resource value: 0x7f020000
@@ -361,6 +374,24 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			// aapt resource value: 0x7f020075
 			public const int notification_template_icon_bg = 2130837621;
 			
+			
+			// aapt resource value: 0x7f020076
+			public const int icon_128 = 2130837622;
+			
+			// aapt resource value: 0x7f020077
+			public const int court_type_hard_overview = 2130837623;
+			
+			// aapt resource value: 0x7f020078
+			public const int court_type_clay_overview = 2130837624;
+			
+			// aapt resource value: 0x7f020079
+			public const int court_type_grass_overview = 2130837625;
+			
+			// aapt resource value: 0x7f02007a
+			public const int court_type_carpet_overview = 2130837626;
+			
+			// aapt resource value: 0x7f02007b
+			public const int court_type_mix_overview = 2130837627;
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -384,7 +415,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int action0 = 2131361940;
 			
 			// aapt resource value: 0x7f0a00aa
-			public const int action_about = 2131361962;
+			public const int navigation_about = 2131361962;
 			
 			// aapt resource value: 0x7f0a005e
 			public const int action_bar = 2131361886;
@@ -414,7 +445,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int action_context_bar = 2131361887;
 			
 			// aapt resource value: 0x7f0a00a3
-			public const int action_dashboard = 2131361955;
+			public const int navigation_dashboard = 2131361955;
 			
 			// aapt resource value: 0x7f0a0098
 			public const int action_divider = 2131361944;
@@ -423,7 +454,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int action_headlines = 2131361959;
 			
 			// aapt resource value: 0x7f0a00a4
-			public const int action_livescores = 2131361956;
+			public const int navigation_livescoresoverview = 2131361956;
 			
 			// aapt resource value: 0x7f0a0003
 			public const int action_menu_divider = 2131361795;
@@ -441,16 +472,16 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int action_mode_close_button = 2131361856;
 			
 			// aapt resource value: 0x7f0a00a1
-			public const int action_refresh = 2131361953;
+			public const int menu_refresh = 2131361953;
 			
 			// aapt resource value: 0x7f0a00a5
-			public const int action_results = 2131361957;
+			public const int navigation_todaysresultsoverview = 2131361957;
 			
 			// aapt resource value: 0x7f0a00a6
-			public const int action_schedule = 2131361958;
+			public const int navigation_todaysscheduleoverview = 2131361958;
 			
 			// aapt resource value: 0x7f0a00a8
-			public const int action_worldranking = 2131361960;
+			public const int navigation_world_ranking = 2131361960;
 			
 			// aapt resource value: 0x7f0a0041
 			public const int activity_chooser_view_content = 2131361857;
@@ -468,7 +499,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int always = 2131361826;
 			
 			// aapt resource value: 0x7f0a007d
-			public const int atpbutton = 2131361917;
+			public const int DashboardButtonRankingAtpWta = 2131361917;
 			
 			// aapt resource value: 0x7f0a007c
 			public const int atpsingleranking = 2131361916;
@@ -555,7 +586,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int disableHome = 2131361811;
 			
 			// aapt resource value: 0x7f0a006d
-			public const int drawerlayout = 2131361901;
+			public const int drawer_layout = 2131361901;
 			
 			// aapt resource value: 0x7f0a0060
 			public const int edit_query = 2131361888;
@@ -594,7 +625,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int finishedmatches = 2131361910;
 			
 			// aapt resource value: 0x7f0a0077
-			public const int finishedmatchesbutton = 2131361911;
+			public const int DashboardButtonResults = 2131361911;
 			
 			// aapt resource value: 0x7f0a003c
 			public const int @fixed = 2131361852;
@@ -642,7 +673,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int livematches = 2131361908;
 			
 			// aapt resource value: 0x7f0a0075
-			public const int livematchesbutton = 2131361909;
+			public const int DashboardButtonLiveScore = 2131361909;
 			
 			// aapt resource value: 0x7f0a006e
 			public const int main_container = 2131361902;
@@ -651,10 +682,10 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int media_actions = 2131361943;
 			
 			// aapt resource value: 0x7f0a008d
-			public const int men_doubles_button = 2131361933;
+			public const int button_doublesmen = 2131361933;
 			
 			// aapt resource value: 0x7f0a008b
-			public const int men_singles_button = 2131361931;
+			public const int button_singlesmen = 2131361931;
 			
 			// aapt resource value: 0x7f0a0021
 			public const int middle = 2131361825;
@@ -663,7 +694,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int mini = 2131361851;
 			
 			// aapt resource value: 0x7f0a008f
-			public const int mix_doubles_button = 2131361935;
+			public const int button_doublesmixed = 2131361935;
 			
 			// aapt resource value: 0x7f0a001a
 			public const int multiply = 2131361818;
@@ -672,7 +703,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int navigation_header_container = 2131361924;
 			
 			// aapt resource value: 0x7f0a0070
-			public const int navigation_view = 2131361904;
+			public const int nav_view = 2131361904;
 			
 			// aapt resource value: 0x7f0a0025
 			public const int never = 2131361829;
@@ -804,16 +835,16 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int submit_area = 2131361897;
 			
 			// aapt resource value: 0x7f0a008a
-			public const int surfacecourt = 2131361930;
+			public const int edition_surface_image = 2131361930;
 			
 			// aapt resource value: 0x7f0a0089
-			public const int surfacetype = 2131361929;
+			public const int edition_surface = 2131361929;
 			
 			// aapt resource value: 0x7f0a0012
 			public const int tabMode = 2131361810;
 			
 			// aapt resource value: 0x7f0a0090
-			public const int tablayout = 2131361936;
+			public const int TabLayout = 2131361936;
 			
 			// aapt resource value: 0x7f0a009e
 			public const int text = 2131361950;
@@ -855,7 +886,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int upcomingmatches = 2131361912;
 			
 			// aapt resource value: 0x7f0a0079
-			public const int upcomingmatchesbutton = 2131361913;
+			public const int DashboardButtonSchedule = 2131361913;
 			
 			// aapt resource value: 0x7f0a0018
 			public const int useLogo = 2131361816;
@@ -870,20 +901,35 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int withText = 2131361830;
 			
 			// aapt resource value: 0x7f0a008e
-			public const int women_doubles_button = 2131361934;
+			public const int button_doubleswomen = 2131361934;
 			
 			// aapt resource value: 0x7f0a008c
-			public const int women_singles_button = 2131361932;
+			public const int button_singleswomen = 2131361932;
 			
 			// aapt resource value: 0x7f0a0019
 			public const int wrap_content = 2131361817;
 			
 			// aapt resource value: 0x7f0a007f
-			public const int wtabutton = 2131361919;
+			public const int DashboardButtonRankingWta = 2131361919;
 			
 			// aapt resource value: 0x7f0a007e
 			public const int wtasingleranking = 2131361918;
 			
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int tabs = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int content_frame = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int AdLayout = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int MatchList = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int action_reset = 2131361967;
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1004,7 +1050,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int abc_select_dialog_material = 2130968600;
 			
 			// aapt resource value: 0x7f040019
-			public const int About = 2130968601;
+			public const int AboutActivity = 2130968601;
 			
 			// aapt resource value: 0x7f04001a
 			public const int about_page = 2130968602;
@@ -1013,7 +1059,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int about_page_separator = 2130968603;
 			
 			// aapt resource value: 0x7f04001c
-			public const int Dashboard = 2130968604;
+			public const int DashBoard = 2130968604;
 			
 			// aapt resource value: 0x7f04001d
 			public const int design_bottom_sheet_dialog = 2130968605;
@@ -1052,13 +1098,13 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int design_navigation_menu_item = 2130968616;
 			
 			// aapt resource value: 0x7f040029
-			public const int Edition = 2130968617;
+			public const int EditionInformationView = 2130968617;
 			
 			// aapt resource value: 0x7f04002a
 			public const int EditionItemDashboard = 2130968618;
 			
 			// aapt resource value: 0x7f04002b
-			public const int EditionOverview = 2130968619;
+			public const int EditionsOverviewViewPager = 2130968619;
 			
 			// aapt resource value: 0x7f04002c
 			public const int EditionsOverview = 2130968620;
@@ -1070,7 +1116,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int LiveMatchItemDashboard = 2130968622;
 			
 			// aapt resource value: 0x7f04002f
-			public const int MatchesByEdition = 2130968623;
+			public const int MatchesByEditionOverview = 2130968623;
 			
 			// aapt resource value: 0x7f040030
 			public const int MatchesByPhase = 2130968624;
@@ -1115,7 +1161,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int RankingItemDashboard = 2130968637;
 			
 			// aapt resource value: 0x7f04003e
-			public const int RankingList = 2130968638;
+			public const int Ranking = 2130968638;
 			
 			// aapt resource value: 0x7f04003f
 			public const int RecentMatchItemDashboard = 2130968639;
@@ -1161,8 +1207,11 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int NavMenu = 2131623937;
 			
 			// aapt resource value: 0x7f0e0002
-			public const int RefreshMenu = 2131623938;
+			public const int EditionOverviewMenu = 2131623938;
 			
+			
+			// aapt resource value: 0x7f0e0003
+			public const int Help = 2131623939;
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1310,7 +1359,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int status_bar_notification_info_overflow = 2131099676;
 			
 			// aapt resource value: 0x7f06003d
-			public const int ScheduleTitle = 2131099709;
+			public const int TodaysScheduleTitle = 2131099709;
 			
 			// aapt resource value: 0x7f06002d
 			public const int AtpSinglesRanking = 2131099693;
@@ -1343,7 +1392,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int Refresh = 2131099691;
 			
 			// aapt resource value: 0x7f06003f
-			public const int WorldRankingTitle = 2131099711;
+			public const int WorldRanking = 2131099711;
 			
 			// aapt resource value: 0x7f060033
 			public const int FinishedMatches = 2131099699;
@@ -1361,7 +1410,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int WtaSinglesWomenRanking = 2131099703;
 			
 			// aapt resource value: 0x7f06003a
-			public const int DashboardTitle = 2131099706;
+			public const int Dashboard = 2131099706;
 			
 			// aapt resource value: 0x7f060038
 			public const int Indoor = 2131099704;
@@ -1376,7 +1425,7 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int LiveScoresTitle = 2131099707;
 			
 			// aapt resource value: 0x7f06003c
-			public const int ResultsTitle = 2131099708;
+			public const int TodaysResultsTitle = 2131099708;
 			
 			// aapt resource value: 0x7f060045
 			public const int DoublesMen = 2131099717;
@@ -1397,14 +1446,26 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			public const int CalendarTitle = 2131099712;
 			
 			// aapt resource value: 0x7f060042
-			public const int AboutDescription = 2131099714;
+			public const int AboutPageDescription = 2131099714;
 			
 			// aapt resource value: 0x7f060041
-			public const int AboutTitle = 2131099713;
+			public const int AboutPageTitle = 2131099713;
 			
 			// aapt resource value: 0x7f060048
 			public const int PhaseItemTemplateSelector = 2131099720;
 			
+			
+			// aapt resource value: 0x7f060049
+			public const int ATPWorldRanking = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int WTAWorldRanking = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int GaldeRoAdSmartBanner = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int Ad_unit_id_banner = 2131099724;
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Util;
 using TeltaTia.App.FenbeBex.Droid.Animations;
-using TeltaTia.App.FenbeBex.Droid.ItemDecorators;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates;
 

@@ -1,6 +1,5 @@
 using Android.Support.V7.Widget;
 using TeltaTia.App.FenbeBex.Core.ViewModels;
-using TeltaTia.App.FenbeBex.Droid.ItemDecorators;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.FullFragging.Fragments;
 using MvvmCross.Droid.Support.V7.RecyclerView;

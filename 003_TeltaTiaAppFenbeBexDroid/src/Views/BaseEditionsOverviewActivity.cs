@@ -30,7 +30,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
 
             Window.EnterTransition.AddListener(this);
 
-            _viewPager = FindViewById<ViewPager>(Resource.Id.ViewPager);
+            _viewPager = FindViewById<ViewPager>(Resource.Id.viewpager);
 
             _adapter = new CustomViewPagerAdapter(FragmentManager);
             _viewPager.Adapter = _adapter;

@@ -61,7 +61,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
             // only once.
             if (PreferenceManager.GetDefaultSharedPreferences(this).GetBoolean("v010", true))
             {
-                FindViewById<DrawerLayout>(Resource.Id.DrawerLayout)?.OpenDrawer((int)GravityFlags.Start);
+                FindViewById<DrawerLayout>(Resource.Id.drawer_layout)?.OpenDrawer((int)GravityFlags.Start);
                 // Commit writes synchronously, so the flag is stored before the activity
                 // continues.
                 PreferenceManager.GetDefaultSharedPreferences(this).Edit().PutBoolean("v010", false).Commit();

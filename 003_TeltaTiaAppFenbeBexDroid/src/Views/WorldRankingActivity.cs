@@ -28,7 +28,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
             // OnTransitionEnd so it fires once.
             Window.EnterTransition.AddListener(this);
 
-            var viewPager = FindViewById<ViewPager>(Resource.Id.ViewPager);
+            var viewPager = FindViewById<ViewPager>(Resource.Id.viewpager);
             viewPager.SetPageTransformer(true, new ZoomOutPageTransformer());
             var adapter = new CustomViewPagerAdapter(FragmentManager);
             viewPager.Adapter = adapter;
