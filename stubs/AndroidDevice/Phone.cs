@@ -10,6 +10,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Text;
 using System.Threading;
 using Android.App;
@@ -35,6 +36,12 @@ namespace AndroidDevice
         private static readonly TimeSpan QuietWindow = TimeSpan.FromMilliseconds(300);
         private static readonly TimeSpan Bound = TimeSpan.FromSeconds(20);
         private static int _requests;
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the phone has this process to itself, so that any
+        /// thread pool work is the app's and counts as a load still running.
+        /// </summary>
+        internal static bool OwnsProcess { get; set; }
 
         /// <summary>Launches the app found beside this program and returns its first screen.</summary>
         public static string Launch()
@@ -67,11 +74,14 @@ namespace AndroidDevice
 
         private static Assembly FindApp()
         {
-            foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+            // The app lies beside this program and loads where it was loaded.
+            var context = AssemblyLoadContext.GetLoadContext(typeof(Phone).Assembly);
+            var folder = Path.GetDirectoryName(typeof(Phone).Assembly.Location);
+            foreach (var file in Directory.GetFiles(folder, "*.dll"))
             {
                 try
                 {
-                    var assembly = Assembly.LoadFrom(file);
+                    var assembly = context.LoadFromAssemblyPath(file);
                     if (assembly.GetTypes().Any(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true))
                         return assembly;
                 }
@@ -80,7 +90,7 @@ namespace AndroidDevice
                     // Not an app assembly.
                 }
             }
-            throw new InvalidOperationException("No app with a MainLauncher activity beside " + AppContext.BaseDirectory);
+            throw new InvalidOperationException("No app with a MainLauncher activity in " + folder);
         }
 
         private static void WaitQuiet()
@@ -91,7 +101,7 @@ namespace AndroidDevice
             while (watch.Elapsed < Bound && Device.Crash == null)
             {
                 var quiet = Looper.MainLooper.IsIdle && Volatile.Read(ref _requests) == 0
-                    && ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed;
+                    && (!OwnsProcess || (ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed));
                 completed = ThreadPool.CompletedWorkItemCount;
                 if (!quiet)
                     quietSince = watch.Elapsed;
