@@ -1473,6 +1473,22 @@ namespace TeltaTia.App.FenbeBex.Droid {
 			private String() {
 			}
 		}
+		
+		public partial class Style {
+			
+			// aapt resource value: 0x7f080164
+			public const int GaldeRoTheme = 2131231076;
+			
+			// aapt resource value: 0x7f080165
+			public const int Theme_Splash = 2131231077;
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
 	}
 }
 #pragma warning restore 1591

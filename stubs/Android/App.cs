@@ -302,7 +302,7 @@ namespace Android.App
         }
 
         /// <summary>Adds the fragment to a container and creates its view at once.</summary>
-        public void Add(ViewGroup container, Fragment fragment)
+        internal void Add(ViewGroup container, Fragment fragment)
         {
             _fragments.Add(fragment);
             fragment.Activity = _activity;

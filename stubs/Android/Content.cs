@@ -207,10 +207,10 @@ namespace Android.Content.Res
         public static Resources Instance => _instance ?? (_instance = new Resources());
 
         /// <summary>Gets the app's Resource class.</summary>
-        public static Type ResourceClass => Device.App.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
+        internal static Type ResourceClass => Device.App.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
 
         /// <summary>Gets the manifest's root element.</summary>
-        public XElement Manifest { get; }
+        internal XElement Manifest { get; }
 
         private static string Root => Path.Combine(Device.AppDirectory, "Resources");
 
@@ -241,7 +241,7 @@ namespace Android.Content.Res
         }
 
         /// <summary>Gets the path of a layout or menu resource file; a missing one throws.</summary>
-        public string GetXmlPath(int id, string type)
+        internal string GetXmlPath(int id, string type)
         {
             var path = Path.Combine(Root, type, Entry(id, type).ToLowerInvariant() + ".xml");
             if (!File.Exists(path))
@@ -250,7 +250,7 @@ namespace Android.Content.Res
         }
 
         /// <summary>Resolves @string/ references; other text is returned as it is.</summary>
-        public string ResolveText(string value)
+        internal string ResolveText(string value)
         {
             if (value == null || !value.StartsWith("@string/"))
                 return value;
@@ -268,7 +268,7 @@ namespace Android.Content.Res
         }
 
         /// <summary>Checks that a @style/ or @mipmap/ reference names a resource of the app.</summary>
-        public void Check(string reference)
+        internal void Check(string reference)
         {
             if (reference == null)
                 return;

@@ -140,7 +140,7 @@ namespace Android.StandIn
         public static Assembly App { get; private set; }
 
         /// <summary>Gets the folder holding the app's Resources and Properties folders.</summary>
-        public static string AppDirectory { get; private set; }
+        internal static string AppDirectory { get; private set; }
 
         /// <summary>Gets the exception that crashed the app, or null.</summary>
         public static Exception Crash { get; private set; }

@@ -84,7 +84,7 @@ namespace FenbeBex.Tests.Jobs
                 phone.Do("back");
                 phone.Do("offline");
                 Assert.Contains(Alert + "will not work efficiently without network connection. | [OK]", phone.Do("menu action_reset"));
-                phone.Do("ok");
+                Assert.DoesNotContain("alert:", phone.Do("back"));
                 foreach (var (button, what) in new[] { ("LiveScore", "live scores"), ("Results", "today's results"), ("Schedule", "today's schedule"), ("RankingAtpWta", "the world rankings") })
                 {
                     var screen = phone.Do("tap DashboardButton" + button);

@@ -152,7 +152,11 @@ namespace FenbeBex.Tests.Jobs
                 Assert.Contains("== World ranking ==\nmenu: action_reset\ntabs: [ATP] | WTA", phone.Do("back"));
                 Assert.StartsWith("== Dashboard ==", phone.Do("back"));
 
-                phone.Do("tap DashboardButtonSchedule");
+                foreach (var (item, title) in new[] { ("livescoresoverview", "Live scores"), ("todaysresultsoverview", "Today's results"), ("todaysscheduleoverview", "Today's schedule") })
+                {
+                    phone.Do("drawer");
+                    Assert.StartsWith("== " + title + " ==", phone.Do("nav navigation_" + item));
+                }
                 phone.Do("drawer");
                 Assert.StartsWith("== Dashboard ==", phone.Do("nav navigation_dashboard"));
                 Assert.Equal("== (home screen) ==", phone.Do("back"));
