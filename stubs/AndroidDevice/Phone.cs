@@ -100,8 +100,10 @@ namespace AndroidDevice
             long completed = -1;
             while (watch.Elapsed < Bound && Device.Crash == null)
             {
-                var quiet = Looper.MainLooper.IsIdle && Volatile.Read(ref _requests) == 0
-                    && (!OwnsProcess || (ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed));
+                ThreadPool.GetMaxThreads(out var workers, out _);
+                ThreadPool.GetAvailableThreads(out var idleWorkers, out _);
+                var quiet = Looper.MainLooper.IsIdle && Volatile.Read(ref _requests) == 0 && (!OwnsProcess
+                    || (idleWorkers == workers && ThreadPool.PendingWorkItemCount == 0 && ThreadPool.CompletedWorkItemCount == completed));
                 completed = ThreadPool.CompletedWorkItemCount;
                 if (!quiet)
                     quietSince = watch.Elapsed;
