@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GracenoteService;
 using Newtonsoft.Json;
 using Xunit;
@@ -23,7 +21,7 @@ namespace FenbeBex.Tests.Jobs
 
         public PhoneProcess(object data, string dataDirectory = null)
         {
-            var port = FreePort();
+            var port = Loaders.GracenoteFixture.FreePort();
             if (data != null)
             {
                 Serve(data);
@@ -94,15 +92,6 @@ namespace FenbeBex.Tests.Jobs
             var screen = string.Join("\n", lines.Skip(1));
             Assert.DoesNotContain("CRASH", screen);
             return screen;
-        }
-
-        private static int FreePort()
-        {
-            var finder = new TcpListener(IPAddress.Loopback, 0);
-            finder.Start();
-            var port = ((IPEndPoint)finder.LocalEndpoint).Port;
-            finder.Stop();
-            return port;
         }
     }
 

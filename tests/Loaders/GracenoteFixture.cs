@@ -56,14 +56,22 @@ namespace FenbeBex.Tests.Loaders
 
         public GracenoteFixture()
         {
+            var port = FreePort();
+            Serve(new { });
+            _server = GracenoteServer.Start(_dataPath, "http://127.0.0.1:" + port + "/");
+            Environment.SetEnvironmentVariable("REST_BASE_URL", "http://127.0.0.1:" + port + "/gracenote_tennis_data");
+        }
+
+        /// <summary>
+        /// Finds a loopback port nothing listens on.
+        /// </summary>
+        public static int FreePort()
+        {
             var finder = new TcpListener(IPAddress.Loopback, 0);
             finder.Start();
             var port = ((IPEndPoint)finder.LocalEndpoint).Port;
             finder.Stop();
-
-            Serve(new { });
-            _server = GracenoteServer.Start(_dataPath, "http://127.0.0.1:" + port + "/");
-            Environment.SetEnvironmentVariable("REST_BASE_URL", "http://127.0.0.1:" + port + "/gracenote_tennis_data");
+            return port;
         }
 
         /// <summary>
