@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
-using MvvmCross.Platform;
-using MvvmCross.Platform.Core;
 using TeltaTia.App.FenbeBex.Core.ViewModels;
 using Xunit;
 using static FenbeBex.Tests.Loaders.GracenoteFixture;
@@ -57,9 +54,7 @@ namespace FenbeBex.Tests.Loaders
         public void MatchesAreFiledUnderTheirPhasesWhenTheMainThreadOnlyQueuesActions()
         {
             ServeEvent();
-            var mainThread = new QueueingDispatcher();
-            Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(mainThread);
-            try
+            WithQueueingMainThread(mainThread =>
             {
                 var vm = Edition();
                 var loaded = false;
@@ -70,20 +65,29 @@ namespace FenbeBex.Tests.Loaders
                 // the three phases, i.e. it has gone on to the matches; then the test thread runs
                 // the queue as the main thread would, until the load ends.
                 WaitUntil(() => mainThread.Queue.Count > 4);
-                WaitUntil(() =>
-                {
-                    while (mainThread.Queue.TryDequeue(out var action))
-                        action();
-                    return loaded;
-                });
+                Assert.True(mainThread.RunUntil(() => loaded));
 
                 Assert.Equal("P1[1,2] P2[3] P3[]", Show(vm));
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void ASecondLoadBeforeTheMainThreadRunsTheFirstLoadsNothingMore()
+        {
+            ServeEvent();
+            WithQueueingMainThread(mainThread =>
             {
-                // There is no unregister: run actions at once again, as with no dispatcher.
-                Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(new PassThroughDispatcher());
-            }
+                var vm = Edition();
+                var loaded = 0;
+                vm.PhasesLoaded += (s, e) => loaded++;
+
+                vm.Load();
+                vm.Load();
+                Assert.True(mainThread.RunUntil(() => loaded == 1));
+                Assert.False(mainThread.RunUntil(() => loaded > 1, 1));
+
+                Assert.Equal("P1[1,2] P2[3] P3[]", Show(vm));
+            });
         }
 
         private void ServeEvent()
@@ -108,29 +112,6 @@ namespace FenbeBex.Tests.Loaders
         private static string Show(EditionOverviewModel vm)
         {
             return string.Join(" ", vm.Phases.Select(p => p.Phase.Phase + "[" + string.Join(",", p.Matches.Select(m => m.MatchNr)) + "]"));
-        }
-
-        /// <summary>
-        /// Queues actions, as Android's main thread does, until the test runs them.
-        /// </summary>
-        private class QueueingDispatcher : IMvxMainThreadDispatcher
-        {
-            public ConcurrentQueue<Action> Queue { get; } = new ConcurrentQueue<Action>();
-
-            public bool RequestMainThreadAction(Action action)
-            {
-                Queue.Enqueue(action);
-                return true;
-            }
-        }
-
-        private class PassThroughDispatcher : IMvxMainThreadDispatcher
-        {
-            public bool RequestMainThreadAction(Action action)
-            {
-                action();
-                return true;
-            }
         }
     }
 }

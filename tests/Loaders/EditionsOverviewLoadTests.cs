@@ -50,6 +50,23 @@ namespace FenbeBex.Tests.Loaders
             Assert.Equal("Today's schedule failure", LoadAndAlert(new TodaysScheduleOverviewViewModel()));
         }
 
+        [Fact]
+        public void ASecondLiveScoresLoadBeforeTheMainThreadRunsTheFirstLoadsNothingMore()
+        {
+            _fixture.Serve(new { matches = new[] { Match(1, live: true), Match(2, live: true, competition: 2) } });
+            WithQueueingMainThread(mainThread =>
+            {
+                var vm = new LiveScoresOverviewViewModel();
+
+                vm.Load();
+                vm.Load();
+                Assert.True(mainThread.RunUntil(() => vm.Editions.Count == 2 && !vm.IsBusy));
+                Assert.False(mainThread.RunUntil(() => vm.Editions.Count > 2, 1));
+
+                Assert.Equal(new[] { "C1", "C2" }, vm.Editions.Select(e => e.Title));
+            });
+        }
+
         private static string LoadAndShow(BaseEditionsOverviewViewModel vm, int competitions)
         {
             vm.Load();

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using GracenoteService;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
 using Newtonsoft.Json;
 using TeltaTia.App.FenbeBex.Core.Services;
 using TeltaTia.Common.Interfaces;
@@ -109,6 +110,25 @@ namespace FenbeBex.Tests.Loaders
             Assert.True(SpinWait.SpinUntil(condition, TimeSpan.FromSeconds(10)), "Timed out waiting for the load");
         }
 
+        /// <summary>
+        /// Runs the test with a main thread that only queues actions, as Android's does, until the
+        /// test runs them; afterwards actions run at once again, as with no dispatcher.
+        /// </summary>
+        public static void WithQueueingMainThread(Action<QueueingDispatcher> test)
+        {
+            var mainThread = new QueueingDispatcher();
+            Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(mainThread);
+            try
+            {
+                test(mainThread);
+            }
+            finally
+            {
+                // There is no unregister.
+                Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(new PassThroughDispatcher());
+            }
+        }
+
         // Records in the feed's names plus the stand-in's own fields (see GracenoteServer.cs).
 
         public static object Ranking(string type, uint rankSort, int? season = null)
@@ -155,6 +175,43 @@ namespace FenbeBex.Tests.Loaders
         public static object Phase(uint eventPhaseId, uint phaseId, string name)
         {
             return new { eventPhaseId, n_PhaseID = phaseId, c_Phase = name };
+        }
+    }
+
+    /// <summary>
+    /// Queues actions, as Android's main thread does, until the test runs them.
+    /// </summary>
+    public class QueueingDispatcher : IMvxMainThreadDispatcher
+    {
+        public ConcurrentQueue<Action> Queue { get; } = new ConcurrentQueue<Action>();
+
+        public bool RequestMainThreadAction(Action action)
+        {
+            Queue.Enqueue(action);
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the queued actions, as the main thread would, until the condition holds; false when
+        /// it does not within the given seconds.
+        /// </summary>
+        public bool RunUntil(Func<bool> condition, double seconds = 10)
+        {
+            return SpinWait.SpinUntil(() =>
+            {
+                while (Queue.TryDequeue(out var action))
+                    action();
+                return condition();
+            }, TimeSpan.FromSeconds(seconds));
+        }
+    }
+
+    internal class PassThroughDispatcher : IMvxMainThreadDispatcher
+    {
+        public bool RequestMainThreadAction(Action action)
+        {
+            action();
+            return true;
         }
     }
 

@@ -31,7 +31,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
         public async void Load()
         {
             // IsInitialized is set only on the no-network path, so after that Load never retries
-            // until it is reset.
+            // until it is reset, as the refresh does.
             if (IsBusy || IsInitialized)
                 return;
 
@@ -44,13 +44,14 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 return;
             }
 
+            // IsBusy is raised here, on the calling (UI) thread, so a second Load returns at once.
+            IsBusy = true;
             // The work runs off the UI thread; every change to Phases or a phase's Matches is
             // marshalled back with OnUiThread because the collections are bound to the view.
             Task.Run(async () =>
             {
                 OnUiThread(() =>
                 {
-                    IsBusy = true;
                     Phases.Clear();
                 });
                 try

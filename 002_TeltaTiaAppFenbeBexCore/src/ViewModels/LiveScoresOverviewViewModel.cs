@@ -28,14 +28,15 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 return;
             }
 
+            // IsBusy is raised here, on the calling (UI) thread, so a second Load returns at once.
+            IsBusy = true;
             // Load
             Task.Run(async () =>
             {
-                // IsBusy and the clearing go through the UI thread because the collections are
-                // bound to the view.
+                // The clearing goes through the UI thread because the collections are bound to the
+                // view.
                 OnUiThread(() =>
                 {
-                    IsBusy = true;
                     Editions.Clear();
                 });
 

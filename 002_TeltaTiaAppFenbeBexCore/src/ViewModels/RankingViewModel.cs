@@ -43,11 +43,12 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
             if (IsBusy || IsInitialized)
                 return;
 
+            // IsBusy is raised here, on the calling (UI) thread, so a second Load returns at once.
+            IsBusy = true;
             Task.Run(async () =>
             {
                 OnUiThread(() =>
                 {
-                    IsBusy = true;
                     Items.Clear();
                 });
 

@@ -31,13 +31,14 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 return;
             }
             
+            // IsBusy is raised here, on the calling (UI) thread, so a second Load returns at once.
+            IsBusy = true;
             // Grouping runs off the UI thread; only adds to the bound collections go through
             // OnUiThread.
             Task.Run(async () =>
             {
                 OnUiThread(() =>
                 {
-                    IsBusy = true;
                     Editions.Clear();
                 });
                 try
