@@ -79,7 +79,7 @@ namespace FenbeBex.Tests.Jobs
         public void OfflineEachLoaderAlertsAndLoadsNothing()
         {
             const string Alert = "alert: No active network detected | FenbeBex ";
-            using (var phone = new PhoneProcess(Data(editions: new[] { Edition("Cur", -1, 1, eventPhaseId: 7) }, matches: Today)))
+            using (var phone = new PhoneProcess(Data(editions: new[] { Edition("Cur", -1, 1, eventPhaseId: 7) }, matches: Today, phases: new[] { Phase(7, 71, "Final") })))
             {
                 phone.Do("back");
                 phone.Do("offline");
@@ -95,6 +95,11 @@ namespace FenbeBex.Tests.Jobs
                 }
                 phone.Do("row currenteditions 0");
                 Assert.Contains(Alert + "can't retrieve the event information without active network connection.", phone.Do("tap button_singlesmen"));
+                phone.Do("ok");
+
+                // Once the network is back, the event's refresh loads it.
+                phone.Do("online");
+                Assert.Contains("tabs: [Final]", phone.Do("menu menu_refresh"));
             }
         }
 

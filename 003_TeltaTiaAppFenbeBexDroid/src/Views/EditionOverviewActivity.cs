@@ -135,6 +135,8 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
             var id = item.ItemId;
             if (id == Resource.Id.menu_refresh)
             {
+                // Cleared first so that a refresh loads again after an offline attempt.
+                ViewModel.IsInitialized = false;
                 ViewModel.Load();
                 return true;
             }
