@@ -181,15 +181,7 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         public IEnumerable ItemsSource
         {
             get { return _itemsSource; }
-            set
-            {
-                if (_itemsSource is INotifyCollectionChanged old)
-                    old.CollectionChanged -= OnItemsSourceCollectionChanged;
-                _itemsSource = value;
-                if (_itemsSource is INotifyCollectionChanged current)
-                    current.CollectionChanged += OnItemsSourceCollectionChanged;
-                NotifyDataSetChanged();
-            }
+            set { SetItemsSource(value); }
         }
 
         public override int ItemCount => _itemsSource?.Cast<object>().Count() ?? 0;
@@ -223,6 +215,17 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         protected virtual View InflateViewForHolder(ViewGroup parent, int viewType, IMvxAndroidBindingContext bindingContext)
         {
             return bindingContext.BindingInflate(ItemTemplateSelector.GetItemLayoutId(viewType), parent, false);
+        }
+
+        /// <summary>Follows the changes of the new source and shows it.</summary>
+        protected virtual void SetItemsSource(IEnumerable value)
+        {
+            if (_itemsSource is INotifyCollectionChanged old)
+                old.CollectionChanged -= OnItemsSourceCollectionChanged;
+            _itemsSource = value;
+            if (_itemsSource is INotifyCollectionChanged current)
+                current.CollectionChanged += OnItemsSourceCollectionChanged;
+            NotifyDataSetChanged();
         }
 
         protected virtual void OnItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

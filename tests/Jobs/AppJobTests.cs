@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using FenbeBex.Tests.Loaders;
@@ -86,6 +88,33 @@ namespace FenbeBex.Tests.Jobs
             Assert.True(menu.IsPaneOpen);
             menu.HamburgerCommand.Execute(null);
             Assert.False(menu.IsPaneOpen);
+        }
+
+        [Fact]
+        public void GroupHeaderRowsFollowTheirSourceWhenBoundFilledAndWhereverItChanges()
+        {
+            // The result rows of live scores and today's results: a header row per group, then its
+            // children.
+            var phone = new IsolatedPhone();
+            dynamic adapter = Activator.CreateInstance(phone.Type("TeltaTia.App.FenbeBex.Droid.Controls.GroupHeaderRecyclerAdapter"));
+            var groups = new ObservableCollection<List<string>> { new List<string> { "A", "a1" } };
+
+            adapter.ItemsSource = groups;
+            Assert.Equal("| A a1", Rows(adapter));
+
+            groups.Add(new List<string> { "C" });
+            groups.Insert(1, new List<string> { "B", "b1" });
+            Assert.Equal("| A a1 | B b1 | C", Rows(adapter));
+
+            groups.Move(0, 2);
+            groups.RemoveAt(0);
+            groups[0] = new List<string> { "D" };
+            Assert.Equal("| D | A a1", Rows(adapter));
+        }
+
+        private static string Rows(dynamic adapter)
+        {
+            return string.Join(" ", Enumerable.Range(0, (int)adapter.ItemCount).Select(i => (object)adapter.GetItem(i)).Select(r => r as string ?? "|"));
         }
 
         private static object Load(IsolatedPhone phone, object settings, Type type, string key)

@@ -13,8 +13,8 @@ using TeltaTia.App.FenbeBex.Core.ViewModels;
 namespace TeltaTia.App.FenbeBex.Droid.Controls
 {
     /// <summary>
-    /// Flattens each added group into one list: the group itself becomes a header row, followed by
-    /// one row per child.
+    /// Flattens the groups of the source into one list: each group itself becomes a header row,
+    /// followed by one row per child.
     /// </summary>
     public class GroupHeaderRecyclerAdapter : MvxRecyclerAdapter
     {
@@ -28,25 +28,44 @@ namespace TeltaTia.App.FenbeBex.Droid.Controls
             Data = new List<object>();
         }
 
+        /// <summary>
+        /// Flattens the groups a new source already holds.
+        /// </summary>
+        protected override void SetItemsSource(IEnumerable value)
+        {
+            base.SetItemsSource(value);
+            OnItemsSourceCollectionChanged(value, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+
         protected override void OnItemsSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if(e.Action == NotifyCollectionChangedAction.Reset)
+            if(e.Action != NotifyCollectionChangedAction.Add)
             {
-                // Reset clears the flattened rows, so items must arrive again through Add events
-                // to reappear.
+                // Reset, Remove, Replace and Move flatten the whole source again, so the rows
+                // always follow the groups it holds.
                 Data.Clear();
+                foreach (var item in ItemsSource ?? new object[0])
+                {
+                    Data.Add(item);
+                    if (item is IList)
+                        Data.AddRange(((IList)item).Cast<object>());
+                }
                 NotifyDataSetChanged(e);
             }
 
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
+                // The new rows go in front of the header of the group that follows them in the
+                // source, or at the end.
+                var following = ItemsSource.Cast<object>().ElementAtOrDefault(e.NewStartingIndex + e.NewItems.Count);
+                var position = following == null ? Data.Count : Data.IndexOf(following);
                 foreach (var item in e.NewItems)
                 {
                     //HACK: store in plain list
-                    Data.Add(item);
-                    // Each row is announced as soon as it is appended, so the index reported
+                    Data.Insert(position, item);
+                    // Each row is announced as soon as it is inserted, so the index reported
                     // always matches its slot in Data.
-                    NotifyItemInserted(Data.Count - 1);
+                    NotifyItemInserted(position++);
 
                     // Only IList items get their children expanded; any other item becomes a
                     // single row.
@@ -55,8 +74,8 @@ namespace TeltaTia.App.FenbeBex.Droid.Controls
                         var list = item as IList;
                         foreach (var child in list)
                         {
-                            Data.Add(child);
-                            NotifyItemInserted(Data.Count - 1);
+                            Data.Insert(position, child);
+                            NotifyItemInserted(position++);
                         }
                     }
                 }
