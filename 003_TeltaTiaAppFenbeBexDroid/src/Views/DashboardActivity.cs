@@ -96,8 +96,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
 
         protected override int GetNavActionId()
         {
-            // Raw navigation item id; it must match the generated resource value.
-            return 2131361955;
+            return Resource.Id.navigation_dashboard;
         }
 
         protected override int GetTitleId()
@@ -107,8 +106,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
 
         protected override int GetMenuId()
         {
-            // Raw menu resource id; regenerated resources can change the number.
-            return 2131623936;
+            return Resource.Menu.DashboardMenu;
         }
     }
 }

@@ -56,9 +56,8 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
 
         protected override int GetNavActionId()
         {
-            // This raw number is compared by the base activity with a navigation item id; it is
-            // not a Resource constant and can go stale when resources are regenerated.
-            return 2131361960;
+            // Compared by the base activity with the navigation item ids.
+            return Resource.Id.navigation_world_ranking;
         }
 
         protected override int GetTitleId()
