@@ -13,13 +13,19 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
     {
         /// <summary>
         /// Static hand-off set by the screen that starts this activity; it must be set before
-        /// launch, because OnCreate dereferences it.
+        /// launch. A process started again by the system has lost it, and the screen then closes.
         /// </summary>
         public static EditionItemViewModel CurrentEdition { get; set; }
 
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
+
+            if (CurrentEdition == null)
+            {
+                Finish();
+                return;
+            }
 
             ViewModel.Edition = CurrentEdition;
 

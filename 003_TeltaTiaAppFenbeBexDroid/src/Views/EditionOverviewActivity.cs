@@ -23,7 +23,8 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
     {
         /// <summary>
         /// Static hand-off from the screen that starts this activity; it must be set before
-        /// StartActivity, because OnCreate dereferences it.
+        /// StartActivity. A process started again by the system has lost it, and the screen then
+        /// closes.
         /// </summary>
         public static EditionItemViewModel CurrentEdition { get; set; }
         public static string EventPhaseId { get; set; }
@@ -34,6 +35,12 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
+
+            if (CurrentEdition == null)
+            {
+                Finish();
+                return;
+            }
 
             // Loading is deferred until the enter transition ends (see OnTransitionEnd), so the
             // animation runs before pages are built.
