@@ -112,6 +112,26 @@ namespace FenbeBex.Tests.Jobs
             Assert.Equal("| D | A a1", Rows(adapter));
         }
 
+        [Fact]
+        public void EditionScreensStartedAgainWithoutTheirHandOffCloseInsteadOfCrashing()
+        {
+            // As when the system starts a killed process again at one of these screens: the static
+            // hand-off from the screen before is not set.
+            var phone = new IsolatedPhone();
+            var dashboard = phone.Activities.Last();
+            foreach (var name in new[] { "EditionActivity", "EditionOverviewActivity" })
+            {
+                dynamic intent = Activator.CreateInstance(phone.Type("Android.Content.Intent"), dashboard, phone.Type("TeltaTia.App.FenbeBex.Droid.Views." + name));
+                phone.Run(() =>
+                {
+                    dashboard.StartActivity(intent, null);
+                    return null;
+                });
+                Assert.StartsWith("== Dashboard ==", phone.Do("online"));
+                Assert.Equal(new[] { "DashboardActivity" }, phone.Activities.Select(a => (string)a.GetType().Name));
+            }
+        }
+
         private static string Rows(dynamic adapter)
         {
             return string.Join(" ", Enumerable.Range(0, (int)adapter.ItemCount).Select(i => (object)adapter.GetItem(i)).Select(r => r as string ?? "|"));
