@@ -20,8 +20,8 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         public const string Wta = "wta";
         public const string GrandSlam = "gs";
         /// <summary>
-        /// Language codes sent as languageCode; the request methods default to "2", so English is
-        /// used when no language is passed.
+        /// Language codes sent as languageCode; the request methods default to English when no
+        /// language is passed.
         /// </summary>
         public const string Dutch = "1";
         public const string English = "2";
@@ -61,14 +61,14 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         /// <param name="language">The language.</param>
         /// <param name="season">The season. Leave blank for current year.</param>
         /// <returns></returns>
-        public static async Task<IList<RankingItemViewModel>> GetWorldRankingAsync(string type, string language = "2", string season = null)
+        public static async Task<IList<RankingItemViewModel>> GetWorldRankingAsync(string type, string language = English, string season = null)
         {
             string url = "/GetRanking?rankingType={rankingType}&languageCode={languageCode}";
             // Only a non-empty season adds the parameter; null or "" lets the service pick the
             // season, so the placeholder and its segment stay in step.
-            bool length = !string.IsNullOrEmpty(season);
+            bool hasSeason = !string.IsNullOrEmpty(season);
 
-            if (length)
+            if (hasSeason)
                 url += "&season={season}";
 
             var request = new RestRequest(url, HttpMethod.Get)
@@ -81,14 +81,13 @@ namespace TeltaTia.App.FenbeBex.Core.Services
 
             // The segment is added only when the placeholder was appended above; both checks must
             // use the same condition.
-            if (length)
+            if (hasSeason)
                 request.AddUrlSegment("season", season);
 
             // The result is the deserialized list returned as-is; nothing here handles an empty or
             // failed response.
-            var result = await GetRestClient()
+            return await GetRestClient()
                 .ExecuteAsync<IList<RankingItemViewModel>>(request);
-            return result;
         }
 
         /// <summary>
@@ -98,14 +97,14 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         /// <param name="language">The language.</param>
         /// <param name="type">The type. "atp"/"wta"/"gs"</param>
         /// <returns></returns>
-        public static async Task<IList<EditionItemViewModel>> GetEditionList(string season, string language = "2", string type = null)
+        public static async Task<IList<EditionItemViewModel>> GetEditionList(string season, string language = English, string type = null)
         {
             string url = "/GetEditionList?season={season}&languageCode={languageCode}";
 
-            bool length = !string.IsNullOrEmpty(type);
+            bool hasType = !string.IsNullOrEmpty(type);
             // The editionType placeholder is appended only for "atp", "wta" or "gs" in any case;
             // other non-empty values are not added to the URL.
-            if (length && (type.ToLower().Equals(Atp) || type.ToLower().Equals(Wta) || type.ToLower().Equals(GrandSlam)))
+            if (hasType && (type.ToLower().Equals(Atp) || type.ToLower().Equals(Wta) || type.ToLower().Equals(GrandSlam)))
                 url += "&editionType={editionType}";
 
             var request = new RestRequest(url, HttpMethod.Get)
@@ -118,11 +117,10 @@ namespace TeltaTia.App.FenbeBex.Core.Services
 
             // This checks only non-empty, not the allowed codes above, so an unknown type still
             // gets a segment added even though no placeholder exists for it.
-            if (length)
+            if (hasType)
                 request.AddUrlSegment("editionType", type);
 
-            var result = await GetRestClient().ExecuteAsync<IList<EditionItemViewModel>>(request);
-            return result;
+            return await GetRestClient().ExecuteAsync<IList<EditionItemViewModel>>(request);
         }
 
         /// <summary>
@@ -132,18 +130,18 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         /// <param name="eventPhaseId">The event phase identifier.</param>
         /// <param name="editionId">The edition identifier.</param>
         /// <returns></returns>
-        public static async Task<IList<MatchItemViewModel>> GetLiveMatchList(string language = "2", string eventPhaseId = null, string editionId = null)
+        public static async Task<IList<MatchItemViewModel>> GetLiveMatchList(string language = English, string eventPhaseId = null, string editionId = null)
         {
             string url = "/GetMatchLiveList_Date?date={date}&languageCode={languageCode}";
             // Each optional filter is appended and given a segment only when it is non-empty, so
             // null and "" behave the same.
-            bool flag = !string.IsNullOrEmpty(eventPhaseId);
-            bool length = !string.IsNullOrEmpty(editionId);
+            bool hasEventPhaseId = !string.IsNullOrEmpty(eventPhaseId);
+            bool hasEditionId = !string.IsNullOrEmpty(editionId);
 
-            if (flag)
+            if (hasEventPhaseId)
                 url += "&eventPhaseId={eventPhaseId}";
 
-            if (length)
+            if (hasEditionId)
                 url += "&editionId={editionId}";
 
             var request = new RestRequest(url, HttpMethod.Get)
@@ -156,14 +154,13 @@ namespace TeltaTia.App.FenbeBex.Core.Services
             request.AddUrlSegment("date", DateTime.Today.ToString("yyyyMMdd"));
             request.AddUrlSegment("languageCode", language);
 
-            if (flag)
+            if (hasEventPhaseId)
                 request.AddUrlSegment("eventPhaseId", eventPhaseId);
 
-            if (length)
+            if (hasEditionId)
                 request.AddUrlSegment("editionId", editionId);
 
-            var result = await GetRestClient().ExecuteAsync<IList<MatchItemViewModel>>(request);
-            return result;
+            return await GetRestClient().ExecuteAsync<IList<MatchItemViewModel>>(request);
         }
 
         /// <summary>
@@ -172,7 +169,7 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         /// <param name="eventPhaseId">The event phase id.</param>
         /// <param name="language">The language.</param>
         /// <returns></returns>
-        public static async Task<IList<MatchItemViewModel>> GetMatchesByEdition(string eventPhaseId, string language = "2")
+        public static async Task<IList<MatchItemViewModel>> GetMatchesByEdition(string eventPhaseId, string language = English)
         {
             var request = new RestRequest("/GetMatchList_EventPhase?EventPhaseID={EventPhaseID}&languageCode={languageCode}", HttpMethod.Get)
             {
@@ -184,8 +181,7 @@ namespace TeltaTia.App.FenbeBex.Core.Services
             request.AddUrlSegment("EventPhaseID", eventPhaseId);
             request.AddUrlSegment("languageCode", language);
 
-            var result = await GetRestClient().ExecuteAsync<IList<MatchItemViewModel>>(request);
-            return result;
+            return await GetRestClient().ExecuteAsync<IList<MatchItemViewModel>>(request);
         }
 
         /// <summary>
@@ -194,7 +190,7 @@ namespace TeltaTia.App.FenbeBex.Core.Services
         /// <param name="eventPhaseId">The event phase id.</param>
         /// <param name="language">The language.</param>
         /// <returns></returns>
-        public static async Task<IList<PhaseItemViewModel>> GetPhaseList(string eventPhaseId, string language = "2")
+        public static async Task<IList<PhaseItemViewModel>> GetPhaseList(string eventPhaseId, string language = English)
         {
             var request = new RestRequest("/GetPhaseList_EventPhase?EventPhaseID={EventPhaseID}&languageCode={languageCode}", HttpMethod.Get)
             {
@@ -206,8 +202,7 @@ namespace TeltaTia.App.FenbeBex.Core.Services
             request.AddUrlSegment("EventPhaseID", eventPhaseId);
             request.AddUrlSegment("languageCode", language);
 
-            var result = await GetRestClient().ExecuteAsync<IList<PhaseItemViewModel>>(request);
-            return result;
+            return await GetRestClient().ExecuteAsync<IList<PhaseItemViewModel>>(request);
         }
     }
 }
