@@ -196,7 +196,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels {
                     rankings = AppCacheService.Instance.AtpWorldRanking.CachedData;
                 else {
                     // Load the ATP world ranking
-                    rankings = await GracenoteDataService.GetWorldRankingAsync("atp");
+                    rankings = await GracenoteDataService.GetWorldRankingAsync(GracenoteDataService.Atp);
                     // Same rule as editions: only a non-empty download refreshes the cache and its
                     // time, so an empty answer never wipes cached rankings.
                     if (rankings != null && rankings.Any()) {
@@ -224,7 +224,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels {
                     rankings = AppCacheService.Instance.WtaWorldRanking.CachedData;
                 else {
                     // Load the WTA world ranking
-                    rankings = await GracenoteDataService.GetWorldRankingAsync("wta");
+                    rankings = await GracenoteDataService.GetWorldRankingAsync(GracenoteDataService.Wta);
                     if (rankings != null && rankings.Any()) {
                         AppCacheService.Instance.WtaWorldRanking.CachedData.Clear();
                         AppCacheService.Instance.WtaWorldRanking.CachedData.AddRange(rankings);

@@ -57,7 +57,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 try
                 {
                     // retrieve all phases of the event (eg. Tournament, Qualifications, Round of 16, Quarterfinals, Semifinals, Final)
-                    var phaseList = await GracenoteDataService.GetPhaseList(EventPhaseId, "2");
+                    var phaseList = await GracenoteDataService.GetPhaseList(EventPhaseId, GracenoteDataService.English);
                     // The phases are also kept here, so the matches below are filed against them
                     // while the adds to the bound Phases may still be queued on the UI thread.
                     var phases = new List<PhaseOverviewViewModel>();
@@ -74,7 +74,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                     }
 
                     // retrieve list of matches of the event and order them by (internal) match number
-                    var matchList = await GracenoteDataService.GetMatchesByEdition(EventPhaseId, "2");
+                    var matchList = await GracenoteDataService.GetMatchesByEdition(EventPhaseId, GracenoteDataService.English);
                     // assign each match to the corresponding phase/page
                     foreach (var match in matchList.OrderBy(m => m.MatchNr).ToList())
                     {

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using TeltaTia.App.FenbeBex.Core.Services;
 using TeltaTia.Common.Core;
 
 namespace TeltaTia.App.FenbeBex.Core.ViewModels
@@ -45,16 +46,16 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 try
                 {
                     // Load and process live matches
-                    var result = await Services.GracenoteDataService.GetLiveMatchList("2", null, null);
+                    var result = await GracenoteDataService.GetLiveMatchList(GracenoteDataService.English, null, null);
 
                     // Group live matches by competition
-                    var liveMatchesInCompetitions = result.Where(m => m.Live).OrderBy(n => n.MatchNr).ToList().GroupBy(j => j.CompetitionId);
+                    var liveMatchesInCompetitions = result.Where(m => m.Live).OrderBy(m => m.MatchNr).ToList().GroupBy(m => m.CompetitionId);
 
                     // Display by Competition, Phase groupings.
-                    foreach (var euro in liveMatchesInCompetitions)
+                    foreach (var competition in liveMatchesInCompetitions)
                     {
                         // Add Competition grouping
-                        var firstMatch = euro.First();
+                        var firstMatch = competition.First();
                         // Header values come from the first match, so every match of one
                         // CompetitionId is taken to share them.
                         var lsEdition = new MatchesByEditionViewModel
@@ -73,7 +74,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                         });
 
                         // Add Phase grouping
-                        foreach (var phase in euro.OrderByDescending(e => e.PhaseNr).GroupBy(r => r.PhaseId))
+                        foreach (var phase in competition.OrderByDescending(m => m.PhaseNr).GroupBy(m => m.PhaseId))
                         {
                             // Phases are ordered by descending PhaseNr, so later rounds come
                             // first; the MatchNr order within a phase is kept.

@@ -70,11 +70,9 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                     }
                     else
                     {
-                        // Load world rankings from Gracenot.com Rankings Service
-                        var result = await GracenoteDataService.GetWorldRankingAsync(Type, "2", null);
-
-                        // A null result makes AddRange throw, which ends in the failure alert.
-                        items = result;
+                        // Load world rankings from Gracenote.com Rankings Service. A null result
+                        // makes AddRange throw, which ends in the failure alert.
+                        items = await GracenoteDataService.GetWorldRankingAsync(Type, GracenoteDataService.English, null);
 
                         // Cache items
                         RankingCache.ClearCache();

@@ -45,7 +45,7 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                 try
                 {
                     // retrieve all matches of today for all competitions
-                    var result = await GracenoteDataService.GetLiveMatchList("2", null, null);
+                    var result = await GracenoteDataService.GetLiveMatchList(GracenoteDataService.English, null, null);
                     // group the matches per competition (eg. Halle, Australian Open or Wimbledon)
                     foreach (var matchesByCompetitionGroup in result.Where(m => !m.Finished && !m.Live).OrderBy(m => m.MatchNr).ToList().GroupBy(m => m.CompetitionId))
                     {

@@ -14,13 +14,13 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
         {
             AtpWorldRanking = new RankingViewModel
             {
-                Type = "atp",
+                Type = GracenoteDataService.Atp,
                 RankingCache = AppCacheService.Instance.AtpWorldRanking
             };
 
             WtaWorldRanking = new RankingViewModel
             {
-                Type = "wta",
+                Type = GracenoteDataService.Wta,
                 RankingCache = AppCacheService.Instance.WtaWorldRanking
             };
         }
