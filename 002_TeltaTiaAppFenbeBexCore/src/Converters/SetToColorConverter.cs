@@ -18,11 +18,11 @@ namespace TeltaTia.App.FenbeBex.Core.Converters
             // scores are needed for the comparison.
             MatchItemViewModel vm = value as MatchItemViewModel;
             // Both colours are white, differing only in the last argument (177 dim, 235 bright).
-            MvxColor black = new MvxColor(255, 255, 255, 177);
-            MvxColor white = new MvxColor(255, 255, 255, 235);
+            MvxColor dim = new MvxColor(255, 255, 255, 177);
+            MvxColor bright = new MvxColor(255, 255, 255, 235);
 
             if (vm == null)
-                return black;
+                return dim;
 
             // The parameter picks player and set, as Score{player}Set{set} for players 1 and 2 and
             // sets 1 to 5; any other name gives the dim colour.
@@ -35,95 +35,95 @@ namespace TeltaTia.App.FenbeBex.Core.Converters
                         // Strict comparison: with 6-4 only player 1's score is bright, while a tie
                         // such as 0-0 or an unplayed set leaves both dim.
                         if (vm.Score1Set1 > vm.Score2Set1)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score2Set1":
                     {
                         if (vm.Score2Set1 > vm.Score1Set1)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score1Set2":
                     {
                         if (vm.Score1Set2 > vm.Score2Set2)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score2Set2":
                     {
                         if (vm.Score2Set2 > vm.Score1Set2)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score1Set3":
                     {
                         if (vm.Score1Set3 > vm.Score2Set3)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score2Set3":
                     {
                         if (vm.Score2Set3 > vm.Score1Set3)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score1Set4":
                     {
                         if (vm.Score1Set4 > vm.Score2Set4)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score2Set4":
                     {
                         if (vm.Score2Set4 > vm.Score1Set4)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score1Set5":
                     {
                         if (vm.Score1Set5 > vm.Score2Set5)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 case "Score2Set5":
                     {
                         if (vm.Score2Set5 > vm.Score1Set5)
-                            return white;
+                            return bright;
                         else
                         {
-                            return black;
+                            return dim;
                         }
                     }
                 default:
-                    return black;
+                    return dim;
             }
         }
     }

@@ -16,13 +16,13 @@ namespace TeltaTia.App.FenbeBex.Core.Converters
             // Only a boxed uint matches; int or string values give null and fall back to the dim
             // colour.
             uint? number = value as uint?;
-            // Despite the names both colours are white; the last argument differs (177 versus
-            // 235), so only the opacity changes.
-            MvxColor black = new MvxColor(255, 255, 255, 177);
-            MvxColor white = new MvxColor(255, 255, 255, 235);
+            // Both colours are white; the last argument differs (177 versus 235), so only the
+            // opacity changes.
+            MvxColor dim = new MvxColor(255, 255, 255, 177);
+            MvxColor bright = new MvxColor(255, 255, 255, 235);
 
             if (!number.HasValue)
-                return black;
+                return dim;
 
             // An unknown parameter string falls to default; a non-string parameter makes this cast
             // throw.
@@ -30,20 +30,20 @@ namespace TeltaTia.App.FenbeBex.Core.Converters
             {
                 case "1":
                     if (number.Value == 1u)
-                        return white;
+                        return bright;
                     else
                     {
-                        return black;
+                        return dim;
                     }
                 case "2":
                     if (number.Value == 2u)
-                        return white;
+                        return bright;
                     else
                     {
-                        return black;
+                        return dim;
                     }
                 default:
-                    return black;
+                    return dim;
             }
         }
     }
