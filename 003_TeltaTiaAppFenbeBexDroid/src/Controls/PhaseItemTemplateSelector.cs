@@ -46,13 +46,13 @@ namespace TeltaTia.App.FenbeBex.Droid.Controls
             switch (fromViewType)
             {
                 case MatchResultViewType:
-                    return 2130968621;
+                    return Resource.Layout.LiveMatchItem;
 
                 case HeaderViewType:
-                    return 2130968634;
+                    return Resource.Layout.PhaseGroupHeader;
 
                 case MatchViewType:
-                    return 2130968640;
+                    return Resource.Layout.ScheduleMatchItem;
 
                 default:
                     throw new System.ArgumentException("Unsupported view type for this adapter");
