@@ -89,13 +89,13 @@ namespace TeltaTia.App.FenbeBex.Droid.Controls
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            ((GroudHeaderRecyclerItem)holder).DataContext = GetItem(position);
+            ((GroupHeaderRecyclerItem)holder).DataContext = GetItem(position);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var bindingContext = new MvxAndroidBindingContext(parent.Context, BindingContext.LayoutInflaterHolder);
-            return new GroudHeaderRecyclerItem(InflateViewForHolder(parent, viewType, bindingContext), bindingContext);
+            return new GroupHeaderRecyclerItem(InflateViewForHolder(parent, viewType, bindingContext), bindingContext);
         }
 
         /// <summary>
@@ -108,9 +108,9 @@ namespace TeltaTia.App.FenbeBex.Droid.Controls
         }
     }
 
-    public class GroudHeaderRecyclerItem : MvxRecyclerViewHolder
+    public class GroupHeaderRecyclerItem : MvxRecyclerViewHolder
     {
-        public GroudHeaderRecyclerItem(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
+        public GroupHeaderRecyclerItem(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
         {
         }
     }
