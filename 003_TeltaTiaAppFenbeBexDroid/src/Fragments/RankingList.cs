@@ -26,11 +26,11 @@ namespace TeltaTia.App.FenbeBex.Droid.Fragments
             base.OnCreateView(inflater, container, savedInstanceState);
             var view = this.BindingInflate(Resource.Layout.Ranking, container, false);
           
-            var matchesList = view.FindViewById<MvxRecyclerView>(Resource.Id.MatchList);
-            matchesList.HasFixedSize = true;
-            matchesList.SetLayoutManager(new LinearLayoutManager(view.Context));
+            var rankingList = view.FindViewById<MvxRecyclerView>(Resource.Id.MatchList);
+            rankingList.HasFixedSize = true;
+            rankingList.SetLayoutManager(new LinearLayoutManager(view.Context));
             // Rows slide up over 200 ms as rankings arrive.
-            matchesList.SetItemAnimator(new SlideInUpAnimator {AddDuration = 200});
+            rankingList.SetItemAnimator(new SlideInUpAnimator {AddDuration = 200});
             
             return view;
         }
