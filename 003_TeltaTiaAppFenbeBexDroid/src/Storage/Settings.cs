@@ -45,7 +45,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Storage
                     {
                         // Int16 widens to int storage, so Load must be called with short to read
                         // it back.
-                        return preferences.Edit().PutInt(key, (int) Convert.ToInt16(value)).Commit();
+                        return preferences.Edit().PutInt(key, Convert.ToInt16(value)).Commit();
                     }
                     case TypeCode.Int32:
                     {
@@ -113,7 +113,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Storage
                     }
                     case TypeCode.Int16:
                     {
-                        return (T) Convert.ChangeType(preferences.GetInt(key, (int) Convert.ToInt16(defaultValue)), typeof(T));
+                        return (T) Convert.ChangeType(preferences.GetInt(key, Convert.ToInt16(defaultValue)), typeof(T));
                     }
                     case TypeCode.Int32:
                     {
@@ -121,18 +121,12 @@ namespace TeltaTia.App.FenbeBex.Droid.Storage
                     }
                     case TypeCode.Int64:
                     {
-                        return
-                            (T)
-                                (object)
-                                    Convert.ChangeType(preferences.GetLong(key, (long) (object) defaultValue), typeof(T));
+                        return (T) Convert.ChangeType(preferences.GetLong(key, (long) (object) defaultValue), typeof(T));
                     }
                     case TypeCode.Double:
                     case TypeCode.Single:
                     {
-                        return
-                            (T)
-                                (object)
-                                    Convert.ChangeType(preferences.GetFloat(key, Convert.ToSingle(defaultValue)), typeof(T));
+                        return (T) Convert.ChangeType(preferences.GetFloat(key, Convert.ToSingle(defaultValue)), typeof(T));
                     }
                     case TypeCode.String:
                     {
@@ -142,7 +136,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Storage
                     }
                     case TypeCode.DateTime:
                     {
-                        var defDate = (DateTime) (object) Convert.ToDateTime(defaultValue);
+                        var defDate = Convert.ToDateTime(defaultValue);
                         var dateSt = $"{defDate.Day};{defDate.Month};{defDate.Year};" +
                                      $"{defDate.Hour};{defDate.Minute};{defDate.Second}";
                         // Field order here must mirror the save format: day, month, year, hour,

@@ -37,7 +37,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
             // SurfaceType is used as an index into the SurfaceTypes string array, so the array
             // order must match the enum order: 0 hard, 1 clay, 2 grass, 3 carpet, 4 mix, as in the
             // switch below.
-            tvSurface.Text = surfaceTypes[(int)CurrentEdition.SurfaceType];
+            tvSurface.Text = surfaceTypes[CurrentEdition.SurfaceType];
 
             var surfaceTypeImage = FindViewById<ImageView>(Resource.Id.edition_surface_image);
             // A value outside 0 to 4 leaves the image at its layout default.
