@@ -45,16 +45,14 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
             var navigationView = FindViewById<NavigationView>(Resource.Id.nav_view);
             if (navigationView == null)
             {
-                const string message = "Missing Navigation Drawer";
-                throw new System.MissingMemberException(message);
+                throw new MissingMemberException("Missing Navigation Drawer");
             }
             navigationView.SetNavigationItemSelectedListener(this);
 
             var dLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
             if (dLayout == null)
             {
-                const string message = "Missing DrawerLayout";
-                throw new System.MissingMemberException(message);
+                throw new MissingMemberException("Missing DrawerLayout");
             }
 
             // The two zeros are passed as the open and close description string ids.
@@ -145,24 +143,19 @@ namespace TeltaTia.App.FenbeBex.Droid.Views
                     StartActivity(intent, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
                 case Resource.Id.navigation_livescoresoverview:
-                    var intent1 = new Intent(this, typeof(LiveScoresOverviewActivity));
-                    StartActivity(intent1, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
+                    StartActivity(new Intent(this, typeof(LiveScoresOverviewActivity)), ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
                 case Resource.Id.navigation_todaysresultsoverview:
-                    var intent2 = new Intent(this, typeof(TodaysResultsOverviewActivity));
-                    StartActivity(intent2, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
+                    StartActivity(new Intent(this, typeof(TodaysResultsOverviewActivity)), ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
                 case Resource.Id.navigation_todaysscheduleoverview:
-                    var intent3 = new Intent(this, typeof(TodaysScheduleOverviewActivity));
-                    StartActivity(intent3, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
+                    StartActivity(new Intent(this, typeof(TodaysScheduleOverviewActivity)), ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
                 case Resource.Id.navigation_world_ranking:
-                    var intent4 = new Intent(this, typeof(WorldRankingActivity));
-                    StartActivity(intent4, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
+                    StartActivity(new Intent(this, typeof(WorldRankingActivity)), ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
                 case Resource.Id.navigation_about:
-                    var intent5 = new Intent(this, typeof(AboutActivity));
-                    StartActivity(intent5, ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
+                    StartActivity(new Intent(this, typeof(AboutActivity)), ActivityOptions.MakeSceneTransitionAnimation(this).ToBundle());
                     return true;
             }
 
