@@ -49,7 +49,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Animations
                 // width of 1000 and a position of 0.5, the offset is -500.
                 view.TranslationX = pageWidth * -position;
 
-                // Scale the page down (between MIN_SCALE and 1)
+                // Scale the page down (between MinScale and 1)
                 var scaleFactor = MinScale + (1 - MinScale) * (1 - Math.Abs(position));
                 view.ScaleX = scaleFactor;
                 view.ScaleY = scaleFactor;

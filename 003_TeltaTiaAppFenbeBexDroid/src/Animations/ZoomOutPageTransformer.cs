@@ -37,7 +37,7 @@ namespace TeltaTia.App.FenbeBex.Droid.Animations
                     view.TranslationX = -horzMargin + vertMargin / 2;
                 }
 
-                // Scale the page down (between MIN_SCALE and 1)
+                // Scale the page down (between MinScale and 1)
                 view.ScaleX = scaleFactor;
                 view.ScaleY = scaleFactor;
 
