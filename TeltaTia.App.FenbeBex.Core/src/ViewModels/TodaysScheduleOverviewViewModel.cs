@@ -50,14 +50,14 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                     foreach (var matchesByCompetitionGroup in result.Where(m => !m.Finished && !m.Live).OrderBy(m => m.MatchNr).ToList().GroupBy(m => m.CompetitionId))
                     {
                         // sample the first match of the competition group and use general information (name, location) 
-                        var match = matchesByCompetitionGroup.First();
+                        var firstMatch = matchesByCompetitionGroup.First();
                         // use this general information and create a new list of matches for the competition
                         var lsEdition = new MatchesByEditionViewModel
                         {
-                            Title = match.CompetitionShort,
-                            Description = match.Competition,
-                            Country = match.Country,
-                            City = match.City
+                            Title = firstMatch.CompetitionShort,
+                            Description = firstMatch.Competition,
+                            Country = firstMatch.Country,
+                            City = firstMatch.City
                         };
                         // propagate the competition item to UI bound collection
                         OnUiThread(() =>
@@ -70,21 +70,21 @@ namespace TeltaTia.App.FenbeBex.Core.ViewModels
                         foreach (var matchesByPhaseGroup in matchesByCompetitionGroup.OrderByDescending(e => e.PhaseNr).GroupBy(e => e.PhaseId))
                         {
                             // retrieve the phase information from first match
-                            var phase = matchesByPhaseGroup.First();
+                            var firstPhaseMatch = matchesByPhaseGroup.First();
                             // set up grouping for the different matches
                             var phaseGroupItem = new PhaseGroupViewModel
                             {
-                                Phase = phase.Phase,
-                                Gender = phase.Gender,
-                                Event = phase.Event
+                                Phase = firstPhaseMatch.Phase,
+                                Gender = firstPhaseMatch.Gender,
+                                Event = firstPhaseMatch.Event
                             };
                             // assign the matches to the corresponding phase grouping
-                            foreach (var match2 in matchesByPhaseGroup)
+                            foreach (var match in matchesByPhaseGroup)
                             {
                                 // Within a phase the matches keep the MatchNr order from the
                                 // earlier sort, since ordering by PhaseNr and grouping both keep
                                 // the order of equal items.
-                                phaseGroupItem.Add(match2);
+                                phaseGroupItem.Add(match);
                             }
                             // propagate the phase grouping to UI bound collection
                             OnUiThread(() =>
